@@ -5,6 +5,8 @@ using System.Reflection;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using EnumDescripions;
 using System.ComponentModel;
+using DescriptionAttribute = System.ComponentModel.DescriptionAttribute;
+using NotAnEnum = System.Int32;
 
 namespace EnumDescriptions.Tests
 {
@@ -105,6 +107,14 @@ namespace EnumDescriptions.Tests
             _goodEnumDictionary.Add(TestEnum.Configuration, "Config");
         }
 
+        [TestMethod]
+        public void TestDictGetEmptyAttributeDesc()
+        {
+            var dict = new EnumDescripionDictionary<BadEnum>();
+
+            Assert.AreEqual(nameof(BadEnum.One), dict[BadEnum.One], "Description for fields with an empty 'Description' attribute must be equal to the field's name.");
+        }
+
         private static EnumDescripionDictionary<TestEnum> _goodEnumDictionary = new EnumDescripionDictionary<TestEnum>();
     }
 
@@ -125,6 +135,7 @@ namespace EnumDescriptions.Tests
 
     public enum BadEnum
     {
+        [Description("")]
         One,
         Two,
         Three
